@@ -41,6 +41,44 @@ public partial class Customer
     public string? Remarks;
 
     public DailySummary[]? Days;
+    public Invoice[]? Invoices;
+    public Payment[]? Payments;
+    /// <summary>
+    /// Invoices and payments together, newest first.
+    /// </summary>
+    public ITimestamped[]? AllDetails;
+
+    [MemoryPackConstructor]
+    public Customer() { }
+
+    public Customer(tPeopleAncillary tpa)
+    {
+        JumpRunNo = tpa.wCustId;
+        FirstName = tpa.sFirstName;
+        MiddleName = tpa.sMI;
+        LastName = tpa.sLastName;
+        Birthdate = tpa.dtBirth;
+        EMail = tpa.sEmail;
+        Phone = tpa.sPhone1;
+        Phone2 = tpa.sPhone2;
+        Phone3 = tpa.sPhone3;
+        Address = tpa.sStreet1;
+        City = tpa.sCity;
+        State = tpa.sState;
+        ZIP = tpa.sZip;
+        USPANo = tpa.sUSPANo;
+        USPARating = tpa.sUSPARating;
+        EmergencyContact = tpa.sEmergencyContact;
+        EmergencyPhone = tpa.sEmercencyPhone;
+        if (tpa.P != null)
+        {
+            TotalBalance = tpa.P.cTotBal;
+            LastJumpDate = tpa.P.dtLastJump;
+            USPAExpiration = tpa.P.dtUSPAExpire;
+            ReserveRepackDate = tpa.P.dtReservePacked;
+            ManifestFlag = tpa.P.sManifestFlag;
+        }
+    }
 
     public override string ToString()
     {

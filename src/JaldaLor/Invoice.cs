@@ -16,5 +16,19 @@ public partial class Invoice: ITimestamped
     public string? Comment;
     public string? Load;
 
+    [MemoryPackConstructor]
+    public Invoice() { }
+
+    public Invoice(tInvAll inv)
+    {
+        TimeStamp = inv.dtProcess;
+        Price = inv.cPrice ?? 0;
+        Comment = inv.sComment;
+        ItemName = inv.wItemId is int itemId ? Workspace.tPriceByItemId[itemId].sItem : null;
+        Load = Workspace.tManiByDay.TryGetValue(inv.dtProcess, out var manis)
+            ? manis.FirstOrDefault(m => m.nMani == inv.nMani)?.nLoad?.ToString()
+            : null;
+    }
+
     public override string ToString() => $"{TimeStamp:d} {Price:N2} {ItemName} {Comment} {Load}";
 }

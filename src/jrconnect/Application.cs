@@ -47,9 +47,9 @@ namespace jrconnect
                 string hash = System.Net.WebUtility.HtmlEncode(parts[1]);
                 return new HttpResponse(@$"<html><body style=""margin:0;background-color:transparent;""><div style=""width:100%;height:100%""><img src=""{hash}.webp"" style=""object-fit:contain;width:100%;height:100%;""></div></body></html>");
             }
-            // The file path stays null, so every "/static/" request without a query returns null
-            // here and nothing below runs.
-            string? filePath = null;
+            // The base ends in a separator, so a sibling folder such as "static2" fails the check.
+            string basePath = Path.Combine(ACL.Sys.Tools.ExeDirectory, "static") + Path.DirectorySeparatorChar;
+            string? filePath = GetExistingFileRelativeToBasePath(basePath, relPath);
             if (filePath == null)
             {
                 return null;

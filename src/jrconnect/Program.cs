@@ -1,0 +1,1 @@
+new jrconnect.Application(args).Run();
