@@ -142,12 +142,12 @@ public abstract class Application<T> where T : Application<T>
     /// Posts an element's handler and value, and puts the answered content in place, keeping the
     /// focus and caret of the input being typed into.
     /// </summary>
-    const string Script = """
+    const string Script = $$"""
         const root = document.getElementById('acl-root');
         let queue = Promise.resolve();
         function send(el) {
             const body = new URLSearchParams({ id: el.dataset.h, value: el.type == 'checkbox' ? el.checked : el.value });
-            queue = queue.then(() => fetch('/acl-event', { method: 'POST', body }))
+            queue = queue.then(() => fetch('{{EventPath}}', { method: 'POST', body }))
                 .then(r => { if (!r.ok) throw new Error(r.status); return r.text(); })
                 .then(html => {
                     const a = document.activeElement, id = a && a.dataset.h, value = a.value, from = a.selectionStart, to = a.selectionEnd;
