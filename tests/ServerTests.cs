@@ -119,6 +119,7 @@ public class ServerTests
         Assert.Equal("image/webp", response.Content.Headers.ContentType?.MediaType);
         Assert.Equal(image, await response.Content.ReadAsByteArrayAsync());
         Assert.Contains("<img src=\"h.webp\"", await client.GetStringAsync("static/pic?h"));
+        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("static/missing.webp")).StatusCode);
         Assert.StartsWith("HTTP/1.1 404", RawGet(client.BaseAddress!, "/static/../JaldaLor.dll"));
         Assert.StartsWith("HTTP/1.1 404", RawGet(client.BaseAddress!, "/static/../static2/secret.txt"));
     }

@@ -56,7 +56,7 @@ public partial class tManiAll
 	/// <summary>
 	/// (cond=promot||Z 인 경우) 출발시간(예정)
 	/// </summary>
-	public DateTimeOffset dtDepart;
+	public DateTimeOffset? dtDepart;
 
 	/// <summary>
 	/// (cond=promot||A||C| 인 경우) 비행시간(분)
@@ -76,7 +76,7 @@ public partial class tManiAll
 	/// <summary>
 	/// (cond=promot||S=C| 인 경우) 총중량(최대)
 	/// </summary>
-	public decimal hMaxWt;
+	public decimal? hMaxWt;
 
 	/// <summary>
 	/// (cond=promot||S||C| 인 경우) 전방 무게중심 한계(inch)

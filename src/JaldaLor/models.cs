@@ -311,9 +311,9 @@ public class Workspace
         // Only customers with at least one invoice are kept here; customers with payments alone
         // are left out.
         Customer[] custsWithDays = Customers.Where(c => c.Invoices != null).ToArray();
-        // Invoices with nMani equal to zero are counted as linked and all others as unlinked.
-        int linked = tInvAll.Count(m => m.nMani == 0);
-        int unlinked = tInvAll.Count(m => m.nMani != 0);
+        // Invoices with a manifest (nMani not zero) are counted as linked and all others as unlinked.
+        int linked = tInvAll.Count(m => m.nMani != 0);
+        int unlinked = tInvAll.Count(m => m.nMani == 0);
     }
 
 }

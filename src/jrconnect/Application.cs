@@ -81,7 +81,7 @@ namespace jrconnect
 
         /// <summary>
         /// Resolves the combined path and rejects it unless it still starts with the base path, so
-        /// "../" segments cannot leave the base directory.
+        /// "../" segments cannot leave the base directory, and names an existing file.
         /// </summary>
         private static string? GetExistingFileRelativeToBasePath(string basePath, string? relativeFilePath)
         {
@@ -91,7 +91,7 @@ namespace jrconnect
                     return null;
 
                 string fullPath = Path.GetFullPath(Path.Combine(basePath, relativeFilePath));
-                if (fullPath.StartsWith(basePath, StringComparison.Ordinal) == false)
+                if (fullPath.StartsWith(basePath, StringComparison.Ordinal) == false || File.Exists(fullPath) == false)
                     return null;
 
                 return fullPath;
