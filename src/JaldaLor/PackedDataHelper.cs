@@ -12,8 +12,7 @@ public static class PackedDataHelper
         using var gz = new GZipStream(input, CompressionMode.Decompress);
         // Blocks on the async call, so a caller's thread waits for the whole file to decompress
         // and deserialize.
-        var data = MemoryPackSerializer.DeserializeAsync<T[]>(gz).GetAwaiter().GetResult();
-        return data;
+        return MemoryPackSerializer.DeserializeAsync<T[]>(gz).GetAwaiter().GetResult();
     }
 
     public static void WritePackedData<T>(string binFile, T[] data)

@@ -50,7 +50,7 @@ public class JRCustomersView
     {
         // A search that is not a whole number gives 0, and 0 turns the customer-number match off,
         // so customer number 0 can never be found by number.
-        var no = int.TryParse(SearchText, out var x) ? x : 0;
+        int.TryParse(SearchText, out var no);
         // Each space-separated word must prefix the first or last name; "jo sm" matches "John
         // Smith". A null search becomes one empty word, which matches every customer with a
         // non-empty first or last name.
@@ -147,7 +147,7 @@ public class JRCustomersView
                 Text(i.ItemName, MR2),
                 Text((i.Load + " " + i.Comment).Trim(), TextGray500)),
             Payment p => Fragment(
-                Text(p.Type.ToString(), MR2),
+                Text(p.Type, MR2),
                 Text(p.Comment, TextGray500)),
 
             _ => null

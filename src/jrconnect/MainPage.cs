@@ -81,8 +81,7 @@ namespace jrconnect
             // zero balance.
             if (!WithBalance)
                 results = JaldaLor.Workspace.Customers;
-            var found = results.Where(MatchNo).ToArray();
-            Results = found;
+            Results = results.Where(MatchNo).ToArray();
             RefreshAction?.Invoke();
         }
 
@@ -144,7 +143,7 @@ namespace jrconnect
         VNode RenderDetailEntry(JaldaLor.ITimestamped e) => Row(
             Text(e.MoneyValue != 0 ? $"{e.MoneyValue:N2}" : null, FontLight & MR4 & W16 & TextRight),
             e is JaldaLor.Invoice inv ? Fragment(Text(inv.ItemName, MR2), Text($"{inv.Load} {inv.Comment}".Trim(), TextGray500))
-            : e is JaldaLor.Payment pay ? Fragment(Text(pay.Type.ToString(), MR2), Text(pay.Comment, TextGray500))
+            : e is JaldaLor.Payment pay ? Fragment(Text(pay.Type, MR2), Text(pay.Comment, TextGray500))
             : null);
 
         VNode RenderCustomerDetail2(JaldaLor.Customer cust) => Div(P2, cust.AllDetails.Select(d => Text(d.ToString())));
