@@ -60,10 +60,10 @@ public class JRCustomersView
             => !string.IsNullOrEmpty(input)
                 && input.StartsWith(text, StringComparison.InvariantCultureIgnoreCase);
 
-        static bool FirstName(Customer c, string text)
+        static bool NameStartsWith(Customer c, string text)
             => StartsWith(c.FirstName, text) || StartsWith(c.LastName, text);
 
-        bool Filter(Customer c) => parts.All(p => FirstName(c, p));
+        bool Filter(Customer c) => parts.All(p => NameStartsWith(c, p));
         // A numeric search matches by customer number or by name prefix, so "12" also returns
         // names starting with "12".
         bool FilterWithNo(Customer c) => Filter(c) || (no != 0 && c.JumpRunNo == no);
